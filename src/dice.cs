@@ -103,6 +103,7 @@ public class dice : MonoBehaviour
                 {
                     warningpanel.SetActive(true);
                     player2turn = false;
+                    move2 = false;
                     StartCoroutine(warnpanelmove2());
                 }
             }
@@ -119,6 +120,7 @@ public class dice : MonoBehaviour
                 {
                     warningpanel.SetActive(true);
                     player1turn = false;
+                    move1 = false;
                     StartCoroutine(warnpanelmove1());
                 }
             }

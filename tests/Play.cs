@@ -42,8 +42,8 @@ public static class Play
     }
 
     /// <summary>
-    /// Puts player n's token on square pos and hands a roll to Update, as waitp1/waitp2 would, then
-    /// lets play settle.
+    /// Puts player n's token on square pos and hands a roll to Update, as waitp1/waitp2 would; the
+    /// move starts on the next frame.
     /// </summary>
     public static void Roll(this Board b, int n, int pos, int roll)
     {
@@ -51,12 +51,25 @@ public static class Play
         b.Set("diceno", roll);
         b.Set("player" + n + "turn", false);
         b.Set("move" + n, true);
-        Board.Settle();
     }
 
-    public static void Seconds(this Board b, float seconds)
+    public static void Frames(this Board b, float seconds)
     {
-        Board.Run("wait " + seconds);
+        for (float t = seconds; t > Board.frame / 2; t -= Board.frame)
+        {
+            Board.current.Frame();
+        }
+    }
+
+    /// <summary>
+    /// Runs frames until the object shows, for 5 s at most.
+    /// </summary>
+    public static void Until(this Board b, string name)
+    {
+        for (int i = 0; i < 300 && !b.Shows(name); i++)
+        {
+            b.Frame();
+        }
     }
 
     public static bool Shows(this Board b, string name)
