@@ -175,6 +175,7 @@ public class singleplayertry : MonoBehaviour {
                 else
                 {
                     // Player 1's overshoot passes the turn to the computer after a 0.8s pause.
+                    move1 = false;
                     StartCoroutine(waitmove2());
                 }
 

@@ -19,7 +19,7 @@ public class SingleplayerTests
             roll = b.Get<int>("diceno");
             Assert.Same(b.image[roll], b.objects["dicebutton"].GetComponent<Image>().sprite);
             b.Until("p2arrowg");
-        } while (roll == 6);
+        } while (roll == 6 && !b.Shows("p2arrowg"));
         Assert.Equal(44 + roll, b.Square("player1"));
         s.diceclick();
         Board.Settle();
@@ -155,6 +155,7 @@ public class SingleplayerTests
         {
             foreach (KeyValuePair<int, int> jump in MultiplayerTests.snakesandladders)
             {
+                ((singleplayer)b.game).restart();
                 b.Roll(n, jump.Key - 1, 1);
                 Board.Settle();
                 Assert.Equal(jump.Value, b.Square("player" + n));
