@@ -21,11 +21,7 @@ public class backmusic : MonoBehaviour
     public GameObject exitpanel;
     public GameObject homepanel;
     public static backmusic Instance{ get; set; }
-    /// <summary>
-    /// Lower-case awake is not a Unity message, so Unity never calls it and Instance is never
-    /// assigned.
-    /// </summary>
-    void awake()
+    void Awake()
     {
         if (Instance == null)
         {
