@@ -44,9 +44,9 @@ public class Admanager : MonoBehaviour {
         rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 		
-		// Only the interstitial is requested here; the rewarded video is first requested from its
-		// own failure, close or reward handlers.
+		// The rewarded video is requested again from its own failure, close or reward handlers.
 		this.RequestInterstitial();
+		this.RequestRewardedVideo();
 
 		// On other platforms currentActivity stays null, and showToastOnUiThread returns without
 		// showing anything.
@@ -102,6 +102,7 @@ public class Admanager : MonoBehaviour {
 
 	public void showbanner()
 	{
+		RequestBanner ();
 	}
 
 	public void showvideo()
@@ -113,10 +114,12 @@ public class Admanager : MonoBehaviour {
 
 	public void HideBanner()
 	{
+		bannerView.Hide ();
 	}
 
 	public void ShowRewardVideos()
 	{
+		ShowAd ();
 	}
 	/// <summary>
 	/// zone is never read; only the one rewarded video unit is shown.
