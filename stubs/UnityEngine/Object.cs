@@ -37,7 +37,8 @@ namespace UnityEngine
         }
 
         /// <summary>
-        /// Takes a game object out of the scene, with its components and their coroutines.
+        /// Takes a game object out of the scene, with its components and their coroutines; a
+        /// component alone stops getting messages and its coroutines.
         /// </summary>
         public static void Destroy(Object obj)
         {
@@ -45,8 +46,12 @@ namespace UnityEngine
             {
                 return;
             }
-            GameObject go = obj as GameObject ?? ((Component)obj).gameObject;
-            go.destroyed = true;
+            obj.destroyed = true;
+            GameObject go = obj as GameObject;
+            if (ReferenceEquals(go, null))
+            {
+                return;
+            }
             Host.scene.Remove(go);
             foreach (Component c in go.components)
             {
