@@ -44,8 +44,8 @@ public class Admanager : MonoBehaviour {
         rewardBasedVideo.OnAdClosed += this.HandleRewardBasedVideoClosed;
         rewardBasedVideo.OnAdLeavingApplication += this.HandleRewardBasedVideoLeftApplication;
 		
-		// The rewarded video is requested again from its own failure, close or reward handlers.
 		this.RequestInterstitial();
+		// The rewarded video is requested again from its own failure, close or reward handlers.
 		this.RequestRewardedVideo();
 
 		// On other platforms currentActivity stays null, and showToastOnUiThread returns without
