@@ -137,8 +137,8 @@ public class Board
     }
 
     /// <summary>
-    /// One frame of 1/60 s, then the wheel's physics: the segment that comes under the pointer
-    /// gets OnCollisionEnter2D.
+    /// One frame of 1/60 s, then the wheel's physics of the scene showing after it (backmusic.yes
+    /// may have built a new one): the segment that comes under the pointer gets OnCollisionEnter2D.
     /// </summary>
     public void Frame()
     {
@@ -234,7 +234,7 @@ public class Board
         return i < 0 ? "start" : i.ToString();
     }
 
-    string Shows(string name)
+    string TextOf(string name)
     {
         return objects.ContainsKey(name) ? objects[name].GetComponent<Text>().text : "";
     }
@@ -252,7 +252,7 @@ public class Board
             "p1={0} p2={1} turn={2} dice={3} win=\"{4}\" star=\"{5}\" panels=[{6}] music={7} sound={8} spinner={9} reward={10}",
             Token("player1"), Token("player2"),
             objects["p1arrowg"].activeSelf ? "p1" : objects["p2arrowg"].activeSelf ? "p2" : "-",
-            faceno < 0 ? "-" : faceno.ToString(), Shows("textwin"), Shows("startrext"),
+            faceno < 0 ? "-" : faceno.ToString(), TextOf("textwin"), TextOf("startrext"),
             string.Join(",", objects.Where(o => o.Key.EndsWith("panel") && o.Value.activeSelf).Select(o => o.Key)),
             music.bgmusic.volume, music.stepmusic.volume,
             !objects.TryGetValue("spinnerbtn", out spin) ? "-" : spin.GetComponent<Button>().interactable ? "offered" : "no",
