@@ -40,7 +40,7 @@ public class Board
     /// wheel's z angle is within 60 i .. 60 i + 60.
     /// </summary>
     readonly List<spinner> segments = new List<spinner>();
-    int under;
+    int under = -1;
 
     /// <summary>
     /// Registers the board's scene, loads it and runs its first frame.
@@ -138,7 +138,8 @@ public class Board
 
     /// <summary>
     /// One frame of 1/60 s, then the wheel's physics of the scene showing after it (backmusic.yes
-    /// may have built a new one): the segment that comes under the pointer gets OnCollisionEnter2D.
+    /// may have built a new one): the segment under the pointer on the scene's first frame, then
+    /// each that comes under it, gets OnCollisionEnter2D.
     /// </summary>
     public void Frame()
     {

@@ -99,6 +99,14 @@ public class SingleplayerTests
         s.spint();
         Assert.True(b.Shows("spinnerpanel"));
         Assert.Equal(0, globelvar.movecount);
+        b.Frame();
+        s.stop();
+        Board.Settle();
+        Assert.Equal(45, b.Square("player1"));
+        Assert.True(b.Square("player2") >= 0 && b.Get<bool>("player1turn"));
+        globelvar.movecount = 20;
+        b.Set("pos1", 44);
+        s.spint();
         b.Frames(1f);
         Assert.Equal(150f, b.objects["rb"].transform.rotation.eulerAngles.z, 1f);
         Assert.Equal(3, globelvar.spinnum);
