@@ -183,7 +183,8 @@ public class Board
     /// <summary>
     /// back holds the Back key for a frame; show and hide do what the scene's buttons do to a panel;
     /// wait lets seconds of game time pass; anything else is a public handler of a scene component,
-    /// with an optional string argument.
+    /// with an optional string argument. A command that names none of these is answered on
+    /// standard error, and play goes on.
     /// </summary>
     void Press(string command)
     {
@@ -196,10 +197,14 @@ public class Board
                 return;
             case "show":
             case "hide":
-                objects[argument].SetActive(words[0] == "show");
+                GameObject go;
+                if (!objects.TryGetValue(argument ?? "", out go)) break;
+                go.SetActive(words[0] == "show");
                 return;
             case "wait":
-                for (float t = float.Parse(argument, CultureInfo.InvariantCulture); t > frame / 2; t -= frame) Frame();
+                float seconds;
+                if (!float.TryParse(argument, NumberStyles.Float, CultureInfo.InvariantCulture, out seconds)) break;
+                for (float t = seconds; t > frame / 2; t -= frame) Frame();
                 return;
         }
         foreach (Component c in new Component[] { game, music, buttons, ads })
