@@ -1289,12 +1289,18 @@ public class singleplayer : MonoBehaviour
 		stopspin = true;
 		spin = false;
 		spinnerpanel.SetActive(false);
-		// The spinner result is added to pos1 with no upper bound check, unlike the dice and
-		// plus-star paths, and wait1r then indexes pointpos[pos1].
+		// As on the plus-star path, a result that would pass the last square (index 99) is
+		// forfeited and player 1 stays.
 		pos1 = pos1 + globelvar.spinnum;
+		if(pos1<=99){
             StartCoroutine(wait1r());
-			// Hands the turn to the computer one second later regardless of where wait1r lands
-			// player 1.
+		}
+		else{
+			pos1 = pos1 - globelvar.spinnum;
+		}
+			// Player 1's turn ends at once; the computer gets it one second later regardless of
+			// where wait1r lands player 1.
+			player1turn = false;
 			StartCoroutine(waitmove2());
 				p2arrowg.SetActive(true);
             p2selected.SetActive(true);

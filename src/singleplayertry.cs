@@ -856,9 +856,13 @@ public class singleplayertry : MonoBehaviour {
         stopspin= true;
         spin = false;
         spinnerpanel.SetActive(false);
-        // The token is placed before check1 because check1 reads the token position, not pos1.
-        player1.transform.position = pointpos[pos1+globelvar.spinnum].transform.position;
-        pos1 = pos1 + globelvar.spinnum;
+        // The token is placed before check1 because check1 reads the token position, not pos1. A
+        // result that would pass index 99 is forfeited, as a roll is, and player 1 stays.
+        if (globelvar.spinnum <= 99 - pos1)
+        {
+            player1.transform.position = pointpos[pos1+globelvar.spinnum].transform.position;
+            pos1 = pos1 + globelvar.spinnum;
+        }
         player1turn = false;
         check1();
         StartCoroutine(wait5());

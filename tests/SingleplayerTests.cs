@@ -101,6 +101,7 @@ public class SingleplayerTests
         Assert.Equal(0, globelvar.movecount);
         b.Frame();
         s.stop();
+        s.diceclick();
         Board.Settle();
         Assert.Equal(45, b.Square("player1"));
         Assert.True(b.Square("player2") >= 0 && b.Get<bool>("player1turn"));
@@ -115,6 +116,14 @@ public class SingleplayerTests
         Board.Settle();
         Assert.Equal(47, b.Square("player1"));
         Assert.True(b.Square("player2") >= 0 && b.Get<bool>("player1turn"));
+        globelvar.movecount = 20;
+        b.objects["player1"].transform.position = b.pointpos[96].transform.position;
+        b.Set("pos1", 96);
+        s.spint();
+        b.Frames(1.5f);
+        s.stop();
+        Board.Settle();
+        Assert.True(b.Square("player1") == 96 && b.Get<int>("pos1") == 96);
     }
 
     [Fact]

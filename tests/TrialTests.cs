@@ -137,6 +137,13 @@ public class TrialTests
         Board.Settle();
         Assert.Equal(54, b.Square("player1"));
         Assert.True(b.Square("player2") >= 0);
+        globelvar.movecount = 20;
+        b.objects["player1"].transform.position = b.pointpos[98].transform.position;
+        b.Set("pos1", 98);
+        t.spint();
+        b.Frames(1f);
+        t.stop();
+        Assert.True(b.Square("player1") == 98 && b.Get<int>("pos1") == 98 && b.Get<bool>("player2turn"));
     }
 
     [Fact]
