@@ -8,9 +8,9 @@ using UnityEngine.SceneManagement;
 /// and shows Android toasts through the current activity.
 /// </summary>
 public class Admanager : MonoBehaviour {
-	private string BannerID;
+	public string BannerID;
 	public string FullscreenID;
-	private string RewardVideoID;
+	public string RewardVideoID;
 
 	/// <summary>
 	/// RewardBasedVideoAd is a shared singleton, so the handlers added in Start stay attached to

@@ -1,7 +1,9 @@
 // Stand-in for the ad plug-in's Api classes, which are not here: there is no ad network, so each ad
-// behaves as a test-mode ad does, loading a blank ad at once and announcing each step in the log.
-// Only the members that admanager.cs and src/GoogleMobileAds/Common use.
+// behaves as a test-mode ad does, loading a blank ad at once and announcing each step in the log. A
+// request with no ad unit id fails, answered after the call returns. Only the members that
+// admanager.cs and src/GoogleMobileAds/Common use.
 using System;
+using System.Collections;
 using UnityEngine;
 
 #pragma warning disable 67 // events of a real network that a blank test ad never raises
@@ -56,6 +58,7 @@ namespace GoogleMobileAds.Api
         public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
         public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
         protected bool loaded;
+        protected string adUnitId;
         readonly string kind;
 
         protected TestAd(string kind)
@@ -70,6 +73,15 @@ namespace GoogleMobileAds.Api
 
         protected void Load()
         {
+            if (string.IsNullOrEmpty(adUnitId))
+            {
+                Network.Later(() =>
+                {
+                    Announce("failed to load: no ad unit id");
+                    OnAdFailedToLoad?.Invoke(this, new AdFailedToLoadEventArgs());
+                });
+                return;
+            }
             loaded = true;
             Announce("loaded");
             OnAdLoaded?.Invoke(this, EventArgs.Empty);
@@ -94,6 +106,7 @@ namespace GoogleMobileAds.Api
     {
         public InterstitialAd(string adUnitId) : base("interstitial")
         {
+            this.adUnitId = adUnitId;
         }
 
         public void LoadAd(AdRequest request)
@@ -116,6 +129,7 @@ namespace GoogleMobileAds.Api
     {
         public BannerView(string adUnitId, AdSize adSize, AdPosition position) : base("banner")
         {
+            this.adUnitId = adUnitId;
             Announce("created, " + adSize + " at " + position);
         }
 
@@ -147,6 +161,7 @@ namespace GoogleMobileAds.Api
 
         public void LoadAd(AdRequest request, string adUnitId)
         {
+            this.adUnitId = adUnitId;
             Load();
         }
 
@@ -164,6 +179,30 @@ namespace GoogleMobileAds.Api
                 Announce("rewarded");
                 OnAdRewarded?.Invoke(this, new Reward());
             });
+        }
+    }
+
+    /// <summary>
+    /// Answers on the player loop, as a network's answer comes after the request.
+    /// </summary>
+    class Network : MonoBehaviour
+    {
+        static Network instance;
+
+        public static void Later(Action answer)
+        {
+            if (instance == null)
+            {
+                instance = new GameObject("ad network").AddComponent<Network>();
+                DontDestroyOnLoad(instance);
+            }
+            instance.StartCoroutine(Answer(answer));
+        }
+
+        static IEnumerator Answer(Action answer)
+        {
+            yield return null;
+            answer();
         }
     }
 }
