@@ -135,7 +135,8 @@ public class Admanager : MonoBehaviour {
 
 	/// <summary>
 	/// Each call builds a new InterstitialAd and attaches the handlers again, because a shown
-	/// interstitial cannot be loaded a second time.
+	/// interstitial cannot be loaded a second time; the close and failure handlers destroy the old one
+	/// first.
 	/// </summary>
 	private void RequestInterstitial()
 	{
@@ -227,6 +228,7 @@ public class Admanager : MonoBehaviour {
 	{
 		// Retries straight away with no delay or limit, so repeated failures keep sending
 		// requests.
+		interstitial.Destroy ();
 		RequestInterstitial ();
 	}
 	
@@ -236,6 +238,7 @@ public class Admanager : MonoBehaviour {
 	
 	public void HandleOnAdClosed(object sender, EventArgs args)
 	{
+		interstitial.Destroy ();
 		RequestInterstitial ();
 	}
 	

@@ -17,7 +17,7 @@ public class AdTests
         InterstitialAd first = Field<InterstitialAd>(b, "interstitial");
         Assert.True(first.IsLoaded());
         Board.Run("showvideo");
-        Assert.Contains("interstitial opening\nAds: interstitial closed\nAds: interstitial loaded", Play.log.ToString().Replace("\r", ""));
+        Assert.Contains("interstitial opening\nAds: interstitial closed\nAds: interstitial destroyed\nAds: interstitial loaded", Play.log.ToString().Replace("\r", ""));
         Assert.False(first.IsLoaded());
         Assert.True(Field<InterstitialAd>(b, "interstitial").IsLoaded());
     }

@@ -123,6 +123,12 @@ namespace GoogleMobileAds.Api
         {
             if (loaded) Open(() => { });
         }
+
+        public void Destroy()
+        {
+            loaded = false;
+            Announce("destroyed");
+        }
     }
 
     public class BannerView : TestAd
