@@ -78,6 +78,8 @@ public class dice : MonoBehaviour
             pos1 = 0;
             pos2 = 0;
             diceno = 0;
+            p1six = 0;
+            p2six = 0;
             move2 = false;
             move1 = false;
             playm = true;
@@ -207,6 +209,8 @@ public class dice : MonoBehaviour
         move1 = false;
         playm = true;
         diceno = 0;
+        p1six = 0;
+        p2six = 0;
         player1turn = true;
         player2turn = false;
         player1.transform.position = new Vector3(-2.2f, -2.7f, 0f);

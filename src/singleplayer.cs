@@ -201,6 +201,8 @@ public class singleplayer : MonoBehaviour
 			pos1 = 0;
 			pos2 = 0;
 			diceno = 0;
+			p1six = 0;
+			p2six = 0;
 			move2 = false;
         	move1 = false;
 			plays = true;
@@ -367,6 +369,8 @@ public class singleplayer : MonoBehaviour
         pos1 = 0;
         pos2 = 0;
         diceno = 0;
+        p1six = 0;
+        p2six = 0;
         move2 = false;
         move1 = false;
         plays = true;

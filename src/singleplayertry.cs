@@ -114,6 +114,8 @@ public class singleplayertry : MonoBehaviour {
                 pos1 = 0;
                 pos2 = 0;
                 diceno = 0;
+                p1six = 0;
+                p2six = 0;
                 move2 = false;
                 move1 = false;
                 plays = true;
@@ -234,6 +236,8 @@ public class singleplayertry : MonoBehaviour {
         pos1 = 0;
         pos2 = 0;
         diceno = 0;
+        p1six = 0;
+        p2six = 0;
         move2 = false;
         move1 = false;
         plays = true;
