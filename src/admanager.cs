@@ -88,16 +88,15 @@ public class Admanager : MonoBehaviour {
 
 	private void RequestRewardedVideo()
 	{
-		string adUnitId = RewardVideoID;
 		AdRequest request = new AdRequest.Builder ().Build ();
-		this.rewardBasedVideo.LoadAd (request, adUnitId);
+		this.rewardBasedVideo.LoadAd (request, RewardVideoID);
 	}
 	// Update is called once per frame
 
 
 	void Update () {
 	// Reapplied every frame so the screen never dims during play.
-	Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+	Screen.sleepTimeout = SleepTimeout.NeverSleep;
 	}
 
 	public void showbanner()
@@ -140,10 +139,8 @@ public class Admanager : MonoBehaviour {
 	/// </summary>
 	private void RequestInterstitial()
 	{
-		string adUnitId =FullscreenID;
-		
 		// Initialize an InterstitialAd.
-		interstitial = new InterstitialAd(adUnitId);
+		interstitial = new InterstitialAd(FullscreenID);
 		
 		// Called when an ad request has successfully loaded.
 		interstitial.OnAdLoaded += HandleOnAdLoaded;
@@ -167,10 +164,8 @@ public class Admanager : MonoBehaviour {
 	
 	public void RequestBanner()
 	{
-		string adUnitId = BannerID;
-		
 		// Create a 320x50 banner at the bottom of the screen.
-		bannerView = new BannerView(adUnitId, AdSize.Banner, AdPosition.Bottom);
+		bannerView = new BannerView(BannerID, AdSize.Banner, AdPosition.Bottom);
 		// Called when an ad request has successfully loaded.
 		bannerView.OnAdLoaded += BannerHandleOnAdLoaded;
 		// Called when an ad request failed to load.

@@ -69,7 +69,7 @@ public class backmusic : MonoBehaviour
             }
 
         }
-        Screen.sleepTimeout = (int)SleepTimeout.NeverSleep;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
         float x = PlayerPrefs.GetFloat("backmusic");
 
         // Any stored value other than exactly 1 counts as off.

@@ -47,8 +47,7 @@ public class buttonmanager : MonoBehaviour {
 	{
 		float x = PlayerPrefs.GetFloat ("backmusic");
 		if (x == 1) {
-			x = 0;
-			PlayerPrefs.SetFloat ("backmusic", (x));
+			PlayerPrefs.SetFloat ("backmusic", 0);
 		}
 	}
 	public void music_disable()
@@ -56,24 +55,21 @@ public class buttonmanager : MonoBehaviour {
 		float x = PlayerPrefs.GetFloat ("backmusic");
 		// Only an exact 0 is switched to 1; any other value other than 1 is left unchanged.
 		if (x == 0) {
-			x = 1;
-			PlayerPrefs.SetFloat ("backmusic", (x));
+			PlayerPrefs.SetFloat ("backmusic", 1);
 		}
 	}
 	public void sound_enable()
 	{
 		float y = PlayerPrefs.GetFloat ("dsound");
 		if (y == 1) {
-			y = 0;
-			PlayerPrefs.SetFloat ("dsound", (y));
+			PlayerPrefs.SetFloat ("dsound", 0);
 		}
 	}
 	public void sound_disable()
 	{
 		float y = PlayerPrefs.GetFloat ("dsound");
 		if (y == 0) {
-			y = 1;
-			PlayerPrefs.SetFloat ("dsound", (y));
+			PlayerPrefs.SetFloat ("dsound", 1);
 		}
 	}
 }

@@ -501,13 +501,11 @@ public class dice : MonoBehaviour
         else if (player1.transform.position == pointpos[8].transform.position || player1.transform.position == pointpos[18].transform.position || player1.transform.position == pointpos[27].transform.position || player1.transform.position == pointpos[35].transform.position || player1.transform.position == pointpos[42].transform.position || player1.transform.position == pointpos[63].transform.position || player1.transform.position == pointpos[82].transform.position || player1.transform.position == pointpos[95].transform.position || player1.transform.position == pointpos[88].transform.position)
         {
 
-            int starrandom = 0;
             // The int overload of Random.Range excludes its upper bound, so starrandom is 1 or 2
             // (plus or minus) and restar is 1..6.
-            starrandom = UnityEngine.Random.Range(1, 3);
+            int starrandom = UnityEngine.Random.Range(1, 3);
 
-            int restar = 0;
-            restar = UnityEngine.Random.Range(1, 7);
+            int restar = UnityEngine.Random.Range(1, 7);
 
             starmusic.Play();
             startrext.text = restar.ToString();
@@ -775,11 +773,9 @@ public class dice : MonoBehaviour
         else if (player2.transform.position == pointpos[8].transform.position || player2.transform.position == pointpos[18].transform.position || player2.transform.position == pointpos[27].transform.position || player2.transform.position == pointpos[35].transform.position || player2.transform.position == pointpos[42].transform.position || player2.transform.position == pointpos[63].transform.position || player2.transform.position == pointpos[82].transform.position || player2.transform.position == pointpos[95].transform.position || player2.transform.position == pointpos[88].transform.position)
         {
             starmusic.Play();
-            int starrandom = 0;
-            starrandom = UnityEngine.Random.Range(1, 3);
+            int starrandom = UnityEngine.Random.Range(1, 3);
 
-            int restar = 0;
-            restar = UnityEngine.Random.Range(1, 7);
+            int restar = UnityEngine.Random.Range(1, 7);
             startrext.text = restar.ToString();
             if (starrandom == 1)
             {
@@ -1132,8 +1128,7 @@ public class dice : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         dicego.SetActive(true);
-        int playernumber = 0;
-        playernumber = UnityEngine.Random.Range(1, 7);
+        int playernumber = UnityEngine.Random.Range(1, 7);
         dicebutton.GetComponent<Image>().sprite = image[playernumber];
         diceno = playernumber;
         // Only player 1's rolls are added to this total.
@@ -1152,8 +1147,7 @@ public class dice : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         dicego.SetActive(true);
-        int playernumber = 0;
-        playernumber = UnityEngine.Random.Range(1, 7);
+        int playernumber = UnityEngine.Random.Range(1, 7);
         dicebutton.GetComponent<Image>().sprite = image[playernumber];
         diceno = playernumber;
         move1 = false;

@@ -662,13 +662,11 @@ public class singleplayer : MonoBehaviour
         {
             starmusic.Play();
 
-            int randomstar = 0;
             // Random.Range with integer bounds excludes the upper bound: 1 or 2 here, and 1 to 6
             // for starvalue.
-            randomstar = Random.Range(1, 3);
+            int randomstar = Random.Range(1, 3);
 
-            int starvalue = 5;
-            starvalue = Random.Range(1, 7);
+            int starvalue = Random.Range(1, 7);
 
             startrext.text = starvalue.ToString();
 
@@ -917,11 +915,9 @@ public class singleplayer : MonoBehaviour
         else if (player1.transform.position == pointpos[8].transform.position || player1.transform.position == pointpos[18].transform.position || player1.transform.position == pointpos[27].transform.position || player1.transform.position == pointpos[35].transform.position || player1.transform.position == pointpos[42].transform.position || player1.transform.position == pointpos[63].transform.position || player1.transform.position == pointpos[82].transform.position || player1.transform.position == pointpos[95].transform.position || player1.transform.position == pointpos[88].transform.position)
         {
            
-            int randomstar = 0;
-            randomstar = Random.Range(1, 3);
+            int randomstar = Random.Range(1, 3);
 
-            int starvalue = 5;
-            starvalue = Random.Range(1, 7);
+            int starvalue = Random.Range(1, 7);
 
 			starmusic.Play();
             startrext.text = starvalue.ToString();
@@ -1246,8 +1242,7 @@ public class singleplayer : MonoBehaviour
         Destroy(GameObject.FindGameObjectWithTag("dice"));
        
         dicego.SetActive(true);
-        int b = 0;
-        b = Random.Range(1, 7);
+        int b = Random.Range(1, 7);
         // b is 1 to 6 and used as an index, so image needs at least 7 entries, with faces at 1..6.
         dicebutton.GetComponent<Image>().sprite = image[b];
 
@@ -1263,8 +1258,7 @@ public class singleplayer : MonoBehaviour
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         
         dicego.SetActive(true);
-        int a = 0;
-        a = Random.Range(1, 7);
+        int a = Random.Range(1, 7);
         // Same 1..6 indexing into image as for player 1.
         dicebutton.GetComponent<Image>().sprite = image[a];
         diceno = a;

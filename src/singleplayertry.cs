@@ -804,9 +804,8 @@ public class singleplayertry : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
-        int a = 0;
         // The integer overload excludes the upper bound, giving 1..6.
-        a = UnityEngine.Random.Range(1, 7);
+        int a = UnityEngine.Random.Range(1, 7);
         dicebutton.GetComponent<Image>().sprite = image[a];
         diceno = a;
         Destroy(GameObject.FindGameObjectWithTag("dice"));
@@ -821,8 +820,7 @@ public class singleplayertry : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
-        int a = 0;
-        a = UnityEngine.Random.Range(1, 7);
+        int a = UnityEngine.Random.Range(1, 7);
         dicebutton.GetComponent<Image>().sprite = image[a];
         diceno = a;
         move1 = false;
