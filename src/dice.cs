@@ -289,7 +289,7 @@ public class dice : MonoBehaviour
             snake18.SetActive(false);
             asnake18.SetActive(true);
             snake18p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos1 = 4;
             StartCoroutine(wait1());
@@ -301,7 +301,7 @@ public class dice : MonoBehaviour
             snake27.SetActive(false);
             asnake27.SetActive(true);
             snake27p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 11;
             StartCoroutine(wait1());
 
@@ -313,7 +313,7 @@ public class dice : MonoBehaviour
             snake42.SetActive(false);
             asnake42.SetActive(true);
             snake42p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos1 = 39;
             StartCoroutine(wait1());
@@ -326,7 +326,7 @@ public class dice : MonoBehaviour
             snake32.SetActive(false);
             asnake32.SetActive(true);
             snake32p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 6;
             StartCoroutine(wait1());
 
@@ -338,7 +338,7 @@ public class dice : MonoBehaviour
             snake58.SetActive(false);
             asnake58.SetActive(true);
             snake58p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
         
             pos1 = 44;
             StartCoroutine(wait1());
@@ -351,7 +351,7 @@ public class dice : MonoBehaviour
             snake65.SetActive(false);
             asnake65.SetActive(true);
             snake65p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
           
             pos1 = 37;
             StartCoroutine(wait1());
@@ -364,7 +364,7 @@ public class dice : MonoBehaviour
             snake71.SetActive(false);
             asnake71.SetActive(true);
             snake71p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
           
             pos1 = 47;
             StartCoroutine(wait1());
@@ -377,7 +377,7 @@ public class dice : MonoBehaviour
             snake76.SetActive(false);
             asnake76.SetActive(true);
             snake76p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
            
             pos1 = 51;
             StartCoroutine(wait1());
@@ -390,7 +390,7 @@ public class dice : MonoBehaviour
             snake94.SetActive(false);
             asnake94.SetActive(true);
             snake94p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
            
             pos1 = 84;
             StartCoroutine(wait1());
@@ -403,7 +403,7 @@ public class dice : MonoBehaviour
             snake98.SetActive(false);
             asnake98.SetActive(true);
             snake98p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
           
             pos1 = 1;
             StartCoroutine(wait1());
@@ -502,17 +502,17 @@ public class dice : MonoBehaviour
         {
 
             // The int overload of Random.Range excludes its upper bound, so starrandom is 1 or 2
-            // (plus or minus) and restar is 1..6.
+            // (plus or minus) and starvalue is 1..6.
             int starrandom = UnityEngine.Random.Range(1, 3);
 
-            int restar = UnityEngine.Random.Range(1, 7);
+            int starvalue = UnityEngine.Random.Range(1, 7);
 
             starmusic.Play();
-            startrext.text = restar.ToString();
+            startrext.text = starvalue.ToString();
             if (starrandom == 1)
             {
                 starp();
-                pos1 = pos1 + restar;
+                pos1 = pos1 + starvalue;
                 // A bonus that would pass index 99 is undone, and the token stays on the star.
                 if (pos1 <= 99)
                 {
@@ -520,14 +520,14 @@ public class dice : MonoBehaviour
                 }
                 else
                 {
-                    pos1 = pos1 - restar;
+                    pos1 = pos1 - starvalue;
                 }
             }
             else if (starrandom == 2)
             {
                 starm();
                 // The lowest star is index 8, so subtracting at most 6 leaves pos1 at 2 or more.
-                pos1 = pos1 - restar;
+                pos1 = pos1 - starvalue;
                 // wait1r re-runs check1 after the bonus move, so a token pushed onto a snake,
                 // ladder, star or the last square is handled again.
                 StartCoroutine(wait1r());
@@ -560,7 +560,7 @@ public class dice : MonoBehaviour
             snakem.Play();
             asnake18.SetActive(true);
             snake18p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 4;
             StartCoroutine(wait2());
@@ -572,7 +572,7 @@ public class dice : MonoBehaviour
             snake27.SetActive(false);
             asnake27.SetActive(true);
             snake27p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 11;
             StartCoroutine(wait2());
 
@@ -584,7 +584,7 @@ public class dice : MonoBehaviour
             snake42.SetActive(false);
             asnake42.SetActive(true);
             snake42p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 39;
             StartCoroutine(wait2());
@@ -597,7 +597,7 @@ public class dice : MonoBehaviour
             snake32.SetActive(false);
             asnake32.SetActive(true);
             snake32p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 6;
             StartCoroutine(wait2());
 
@@ -609,7 +609,7 @@ public class dice : MonoBehaviour
             snake58.SetActive(false);
             asnake58.SetActive(true);
             snake58p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 44;
             StartCoroutine(wait2());
@@ -622,7 +622,7 @@ public class dice : MonoBehaviour
             snake65.SetActive(false);
             asnake65.SetActive(true);
             snake65p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 37;
             StartCoroutine(wait2());
@@ -635,7 +635,7 @@ public class dice : MonoBehaviour
             snake71.SetActive(false);
             asnake71.SetActive(true);
             snake71p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 47;
             StartCoroutine(wait2());
@@ -648,7 +648,7 @@ public class dice : MonoBehaviour
             snake76.SetActive(false);
             asnake76.SetActive(true);
             snake76p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 51;
             StartCoroutine(wait2());
@@ -661,7 +661,7 @@ public class dice : MonoBehaviour
             snake94.SetActive(false);
             asnake94.SetActive(true);
             snake94p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 84;
             StartCoroutine(wait2());
@@ -674,7 +674,7 @@ public class dice : MonoBehaviour
             snakem.Play();
             asnake98.SetActive(true);
             snake98p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
 
             pos2 = 1;
             StartCoroutine(wait2());
@@ -775,25 +775,25 @@ public class dice : MonoBehaviour
             starmusic.Play();
             int starrandom = UnityEngine.Random.Range(1, 3);
 
-            int restar = UnityEngine.Random.Range(1, 7);
-            startrext.text = restar.ToString();
+            int starvalue = UnityEngine.Random.Range(1, 7);
+            startrext.text = starvalue.ToString();
             if (starrandom == 1)
             {
                 starp();
-                pos2 = pos2 + restar;
+                pos2 = pos2 + starvalue;
                 if (pos2 <= 99)
                 {
                     StartCoroutine(wait2r());
                 }
                 else
                 {
-                    pos2 = pos2 - restar;
+                    pos2 = pos2 - starvalue;
                 }
             }
             else if (starrandom == 2)
             {
                 starm();
-                pos2 = pos2 - restar;
+                pos2 = pos2 - starvalue;
                 StartCoroutine(wait2r());
 
             }
@@ -818,7 +818,7 @@ public class dice : MonoBehaviour
     /// After 1 second, restores every snake to its idle look whichever one fired, and stops the
     /// snake sound.
     /// </summary>
-    IEnumerator snake17off()
+    IEnumerator snakesoff()
     {
         yield return new WaitForSeconds(1f);
         snakem.Stop();
@@ -1128,11 +1128,11 @@ public class dice : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         dicego.SetActive(true);
-        int playernumber = UnityEngine.Random.Range(1, 7);
-        dicebutton.GetComponent<Image>().sprite = image[playernumber];
-        diceno = playernumber;
+        int roll = UnityEngine.Random.Range(1, 7);
+        dicebutton.GetComponent<Image>().sprite = image[roll];
+        diceno = roll;
         // Only player 1's rolls are added to this total.
-        globelvar.movecount = globelvar.movecount+playernumber;
+        globelvar.movecount = globelvar.movecount+roll;
         move2 = false;
         // Setting move1 last hands the roll to Update, which makes the move on the next frame.
         move1 = true;
@@ -1147,9 +1147,9 @@ public class dice : MonoBehaviour
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         dicego.SetActive(true);
-        int playernumber = UnityEngine.Random.Range(1, 7);
-        dicebutton.GetComponent<Image>().sprite = image[playernumber];
-        diceno = playernumber;
+        int roll = UnityEngine.Random.Range(1, 7);
+        dicebutton.GetComponent<Image>().sprite = image[roll];
+        diceno = roll;
         move1 = false;
         move2 = true;
     }

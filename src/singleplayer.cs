@@ -462,7 +462,7 @@ public class singleplayer : MonoBehaviour
 			snake18.SetActive(false);
 			asnake18.SetActive(true);
 			snake18p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             // Snakes and ladders set the new index here; wait2 moves the token half a second later
             // without re-checking the destination square.
             pos2 = 4;
@@ -476,7 +476,7 @@ public class singleplayer : MonoBehaviour
 			snake27.SetActive(false);
 			asnake27.SetActive(true);
 			snake27p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 11;
             StartCoroutine(wait2());
         }
@@ -487,7 +487,7 @@ public class singleplayer : MonoBehaviour
 			snake42.SetActive(false);
 			asnake42.SetActive(true);
 			snake42p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 39;
             StartCoroutine(wait2());
         }
@@ -498,7 +498,7 @@ public class singleplayer : MonoBehaviour
 			snake32.SetActive(false);
 			asnake32.SetActive(true);
 			snake32p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 6;
             StartCoroutine(wait2());
         }
@@ -509,7 +509,7 @@ public class singleplayer : MonoBehaviour
 			snake58.SetActive(false);
 			asnake58.SetActive(true);
 			snake58p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 44;
             StartCoroutine(wait2());
         }
@@ -520,7 +520,7 @@ public class singleplayer : MonoBehaviour
 			snake65.SetActive(false);
 			asnake65.SetActive(true);
 			snake65p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 37;
             StartCoroutine(wait2());
         }
@@ -531,7 +531,7 @@ public class singleplayer : MonoBehaviour
 			snake71.SetActive(false);
 			asnake71.SetActive(true);
 			snake71p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 47;
             StartCoroutine(wait2());
         }
@@ -542,7 +542,7 @@ public class singleplayer : MonoBehaviour
 			snake76.SetActive(false);
 			asnake76.SetActive(true);
 			snake76p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 51;
             StartCoroutine(wait2());
         }
@@ -553,7 +553,7 @@ public class singleplayer : MonoBehaviour
 			snake94.SetActive(false);
 			asnake94.SetActive(true);
 			snake94p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 84;
             StartCoroutine(wait2());
         }
@@ -564,7 +564,7 @@ public class singleplayer : MonoBehaviour
 			snake98.SetActive(false);
 			asnake98.SetActive(true);
 			snake98p2.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos2 = 1;
             StartCoroutine(wait2());
         }
@@ -718,7 +718,7 @@ public class singleplayer : MonoBehaviour
 			snake18.SetActive(false);
 			asnake18.SetActive(true);
 			snake18p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 4;
             StartCoroutine(wait1());
 
@@ -730,7 +730,7 @@ public class singleplayer : MonoBehaviour
 			snake27.SetActive(false);
 			asnake27.SetActive(true);
 			snake27p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 11;
             StartCoroutine(wait1());
         }
@@ -741,7 +741,7 @@ public class singleplayer : MonoBehaviour
 			snake42.SetActive(false);
 			asnake42.SetActive(true);
 			snake42p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 39;
             StartCoroutine(wait1());
         }
@@ -752,7 +752,7 @@ public class singleplayer : MonoBehaviour
 			snake32.SetActive(false);
 			asnake32.SetActive(true);
 			snake32p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 6;
             StartCoroutine(wait1());
         }
@@ -763,7 +763,7 @@ public class singleplayer : MonoBehaviour
 			snake58.SetActive(false);
 			asnake58.SetActive(true);
 			snake58p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 44;
             StartCoroutine(wait1());
         }
@@ -774,7 +774,7 @@ public class singleplayer : MonoBehaviour
 			snake65.SetActive(false);
 			asnake65.SetActive(true);
 			snake65p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 37;
             StartCoroutine(wait1());
         }
@@ -785,7 +785,7 @@ public class singleplayer : MonoBehaviour
 			snake71.SetActive(false);
 			asnake71.SetActive(true);
 			snake71p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 47;
             StartCoroutine(wait1());
         }
@@ -796,7 +796,7 @@ public class singleplayer : MonoBehaviour
 			snake76.SetActive(false);
 			asnake76.SetActive(true);
 			snake76p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 51;
             StartCoroutine(wait1());
         }
@@ -807,7 +807,7 @@ public class singleplayer : MonoBehaviour
 			snake94.SetActive(false);
 			asnake94.SetActive(true);
 			snake94p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 84;
             StartCoroutine(wait1());
         }
@@ -818,7 +818,7 @@ public class singleplayer : MonoBehaviour
 			snake98.SetActive(false);
 			asnake98.SetActive(true);
 			snake98p1.SetActive(true);
-            StartCoroutine(snake17off());
+            StartCoroutine(snakesoff());
             pos1 = 1;
             StartCoroutine(wait1());
         }
@@ -959,7 +959,7 @@ public class singleplayer : MonoBehaviour
 	/// <summary>
 	/// Shared reset for all snake visuals after one second, whichever snake or player triggered it.
 	/// </summary>
-	private IEnumerator snake17off()
+	private IEnumerator snakesoff()
     {
         yield return new WaitForSeconds(1.0f);
 
@@ -1242,11 +1242,11 @@ public class singleplayer : MonoBehaviour
         Destroy(GameObject.FindGameObjectWithTag("dice"));
        
         dicego.SetActive(true);
-        int b = Random.Range(1, 7);
-        // b is 1 to 6 and used as an index, so image needs at least 7 entries, with faces at 1..6.
-        dicebutton.GetComponent<Image>().sprite = image[b];
+        int roll = Random.Range(1, 7);
+        // roll is 1 to 6 and used as an index, so image needs at least 7 entries, with faces at 1..6.
+        dicebutton.GetComponent<Image>().sprite = image[roll];
 
-        diceno = b;
+        diceno = roll;
         move2 = false;
         // Setting move1 lets Update apply the roll on the next frame.
         move1 = true;
@@ -1258,10 +1258,10 @@ public class singleplayer : MonoBehaviour
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         
         dicego.SetActive(true);
-        int a = Random.Range(1, 7);
+        int roll = Random.Range(1, 7);
         // Same 1..6 indexing into image as for player 1.
-        dicebutton.GetComponent<Image>().sprite = image[a];
-        diceno = a;
+        dicebutton.GetComponent<Image>().sprite = image[roll];
+        diceno = roll;
         move1 = false;
         move2 = true;
     }

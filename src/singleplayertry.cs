@@ -805,11 +805,11 @@ public class singleplayertry : MonoBehaviour {
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
         // The integer overload excludes the upper bound, giving 1..6.
-        int a = UnityEngine.Random.Range(1, 7);
-        dicebutton.GetComponent<Image>().sprite = image[a];
-        diceno = a;
+        int roll = UnityEngine.Random.Range(1, 7);
+        dicebutton.GetComponent<Image>().sprite = image[roll];
+        diceno = roll;
         Destroy(GameObject.FindGameObjectWithTag("dice"));
-        globelvar.movecount = globelvar.movecount + a;
+        globelvar.movecount = globelvar.movecount + roll;
         Debug.Log("MOVE COUNT    :   "+ globelvar.movecount);
         // move2 is cleared so Update, which checks move2 first, moves player 1.
         move2 = false;
@@ -820,9 +820,9 @@ public class singleplayertry : MonoBehaviour {
     {
         yield return new WaitForSeconds(0.7f);
         Destroy(GameObject.FindGameObjectWithTag("dice"));
-        int a = UnityEngine.Random.Range(1, 7);
-        dicebutton.GetComponent<Image>().sprite = image[a];
-        diceno = a;
+        int roll = UnityEngine.Random.Range(1, 7);
+        dicebutton.GetComponent<Image>().sprite = image[roll];
+        diceno = roll;
         move1 = false;
         move2 = true;
 
